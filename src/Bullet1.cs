@@ -1,0 +1,50 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class Bullet1 : MonoBehaviour
+{
+	public virtual void Update() //function
+	{
+		time_update = (time_update + Time.deltaTime);
+		// Moves in fixed 0.02 s steps of 0.2 units each, about 10 units per second whatever the
+		// frame rate.
+		if (time_update >= 0.02f)
+		{
+			// Subtracts the step rather than resetting, so leftover time carries over into the
+			// next frame.
+			time_update = (time_update + (-0.02f));
+			float newY = (transform.position.y + 0.2f);
+			Vector3 pos = transform.position;
+			float posY = 0;
+			posY = newY;
+			pos.y = posY;
+			Vector3 newPos = default(Vector3);
+			newPos = pos;
+			transform.position = newPos;
+		}
+	}
+
+	public virtual void OnTriggerEnter(Collider other) //function
+	{
+		string tag = other.tag;
+		// The bullet is destroyed when it reaches the top boundary or hits an enemy.
+		if (tag == "TopCollider")
+		{
+			UnityEngine.Object.Destroy(gameObject);
+		}
+		else if (tag == "Enemy")
+		{
+			UnityEngine.Object.Destroy(gameObject);
+		}
+	}
+
+	public virtual void Main() //function
+	{
+	}
+
+	/// <summary>
+	/// Starting at one step makes the bullet move on its first frame.
+	/// </summary>
+	private float time_update = 0.02f;
+}
