@@ -62,7 +62,7 @@ public class status_ngui_manager : MonoBehaviour
 		InfoGui.SetActiveRecursively(false);
 	}
 	
-	public virtual void ScoreKan( float S )
+	public virtual void ScoreKan( int S )
 	{
 		ScoreUILAbel.text = S.ToString()+"人斬り";
 	}
@@ -156,4 +156,10 @@ public class status_ngui_manager : MonoBehaviour
 	{
 		St.Stobj.SendMessage("loading_start",Application.loadedLevelName,SendMessageOptions.RequireReceiver);
 	}	
+	
+	public virtual void loading_start( string level )
+	{
+		loading_ani.SetActiveRecursively(true);
+		Application.LoadLevel(level);
+	}
 }
