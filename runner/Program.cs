@@ -75,10 +75,10 @@ public static class Program
 				break;
 			case "enter":
 			case "exit":
-				Host.Touch(a, b, w[0] == "enter" ? "OnTriggerEnter" : "OnTriggerExit", false);
+				Host.Contact(a, b, w[0] == "enter" ? "OnTriggerEnter" : "OnTriggerExit", false);
 				break;
 			case "bump":
-				Host.Touch(a, b, "OnCollisionEnter", true);
+				Host.Contact(a, b, "OnCollisionEnter", true);
 				break;
 			case "touch":
 				Input.touches.Add(new Touch { position = new Vector2(float.Parse(w[1]), float.Parse(w[2])), deltaPosition = new Vector2(float.Parse(w[3]), 0) });

@@ -279,7 +279,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Trigger enter or exit between two objects: both get it with the other's collider, unless either is inactive or its collider off.</summary>
-		internal static void Touch(GameObject a, GameObject b, string method, bool collision)
+		internal static void Contact(GameObject a, GameObject b, string method, bool collision)
 		{
 			Collider ca = a.GetComponent<Collider>(), cb = b.GetComponent<Collider>();
 			if (!a.activeInHierarchy || !b.activeInHierarchy || ca == null || cb == null || !ca.enabled || !cb.enabled) return;
