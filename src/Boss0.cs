@@ -32,8 +32,8 @@ public class Boss0 : MonoBehaviour
 
     public virtual void Start()
     {
-        // The start position is the landing spot; Nomuteki fires when the boss is back within 0.1
-        // of it.
+        // The start position is the landing spot; Nomuteki fires when the boss is back down to
+        // within 0.1 above it.
         this._StartPosition = base.transform.position;
         this.defaultZ = base.transform.position.z;
     }
@@ -63,9 +63,10 @@ public class Boss0 : MonoBehaviour
             if (this.muteki)
                 this.velocity.y += (Physics.gravity.y*Time.deltaTime*this.jump_gravity);
 
-            // Landed means near the start and not rising. This fires every step while standing,
-            // but Nomuteki does nothing unless a hit is pending.
-            if ((Vector3.Distance(this._StartPosition, base.transform.position) < 0.1f)
+            // Landed means at or below the start (within 0.1 above it) and not rising, so a fall
+            // faster than 0.1 a step cannot pass it. This fires every step while standing, but
+            // Nomuteki does nothing unless a hit is pending.
+            if ((base.transform.position.y < (this._StartPosition.y + 0.1f))
                 && !(move.y > 0)
                )
                 this.StartCoroutine_Auto(this.Nomuteki());

@@ -14,6 +14,10 @@ public class StageTests
 		Assert.StartsWith("Boss0Attack: active false", s[1]);
 		Assert.True(Position(s[1])[1] < 0.1f);
 		Assert.StartsWith("Boss0Attack: active true", s[2]);
+		// Hit again from where it landed, it still lands: a fall of more than 0.1 a step does not pass the start.
+		string again = Run("stage", "wait 0.1", "enter Boss0Trigger Player", "wait 4", "enter Boss0Trigger Player", "wait 4",
+			"enter Boss0Trigger Player", "wait 4", "enter Boss0Trigger Player", "wait 4", "show Boss0");
+		Assert.True(Position(Shows(again)[0])[1] > -1);
 	}
 
 	[Fact]
