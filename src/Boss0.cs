@@ -61,7 +61,7 @@ public class Boss0 : MonoBehaviour
             // Gravity acts only while airborne after a hit. jump_gravity scales it, and a value of
             // 0 means the boss never falls back.
             if (this.muteki)
-                this.velocity.y += (Physics.gravity.y*Time.deltaTime*this.jump_gravity);
+                this.velocity.y += (Physics.gravity.y*0.02f*this.jump_gravity);
 
             // Landed means at or below the start (within 0.1 above it) and not rising, so a fall
             // faster than 0.1 a step cannot pass it. This fires every step while standing, but
@@ -71,7 +71,7 @@ public class Boss0 : MonoBehaviour
                )
                 this.StartCoroutine_Auto(this.Nomuteki());
 
-            move *= Time.deltaTime;
+            move *= 0.02f;
 
             base.transform.position = (base.transform.position + move);
         }

@@ -133,7 +133,7 @@ public class Boss1 : MonoBehaviour
 
             playing.y += this.velocity.y;
 
-            playing *= Time.deltaTime;
+            playing *= 0.02f;
 
             // After a hit, patrol freezes and the boss rises 0.02 per step until y passes 4.
             if (!this.MoveStop)

@@ -110,8 +110,8 @@ public class Boss2 : MonoBehaviour
 
     dir.y += velocity.y;
 
-    // Scaled by the frame's deltaTime although the body runs on a 0.02 second step.
-    dir *= Time.deltaTime;
+    // Scaled by the 0.02 second step the body runs on.
+    dir *= 0.02f;
     
     if (!MoveStop)
       transform.position += dir;

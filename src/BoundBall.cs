@@ -90,7 +90,7 @@ public class BoundBall : MonoBehaviour
     {
 
 
-      time_interval += Time.deltaTime;
+      time_interval += 0.02f;
       if (time_interval >= jumo_interval)
       {
         time_interval = 0;
@@ -112,11 +112,11 @@ public class BoundBall : MonoBehaviour
 
     }
     else
-      velocity.y += Physics.gravity.y * Time.deltaTime * jump_gravity;
+      velocity.y += Physics.gravity.y * 0.02f * jump_gravity;
 
     dir.y += velocity.y;
 
-    dir *= Time.deltaTime;
+    dir *= 0.02f;
     if (rotat)
       rotat.transform.Rotate(0, 2 * MoveSkin, 0);
     // Moves twice each tick: once by setting the position directly and once through the

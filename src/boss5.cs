@@ -90,7 +90,7 @@ public class Boss5 : MonoBehaviour {
 			
 			//Gravity
 			if  (character.isGrounded)  {
-				time_interval +=  Time.deltaTime;
+				time_interval +=  0.02f;
 				
 				if  (time_interval >= jumo_interval) {
 					if (AttackBoo == 0){
@@ -138,13 +138,13 @@ public class Boss5 : MonoBehaviour {
 				}
 				}
 			else  {  
-				velocity.y +=  Physics.gravity.y * Time.deltaTime * jump_gravity;
+				velocity.y +=  Physics.gravity.y * 0.02f * jump_gravity;
 			}
 			
 			
 			movement.y +=  velocity.y;
 			
-			movement *= Time.deltaTime;
+			movement *= 0.02f;
 			
 			character.Move(movement);
 			
