@@ -58,7 +58,7 @@ public class CameraMoveTurn : MonoBehaviour
     {
         if (!this.turnBoo)
         {
-            this.dir = Vector3.Normalize((this.GoalPosi - base.transform.position));
+            this.dir = Vector3.Normalize((this.GoalPosi - this.Kamera.transform.position));
             this.Kamera.transform.position = (this.Kamera.transform.position + (this.dir*this.speed));
             // The camera moves a fixed step each frame and may not land exactly on the goal, so
             // within 1.5 units counts as arrived.
