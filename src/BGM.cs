@@ -75,6 +75,8 @@ public class BGM : MonoBehaviour
     public virtual void BgmStopKan()
     {
         this.main.Stop();
+        // Update would take the stopped intro for its end and start the loop.
+        base.enabled = false;
     }
 
     public virtual void bgm_on1()

@@ -33,6 +33,7 @@ public class ScrollTests
 		string o = Run("scroll", "wait 0.1", "enter Player Enemy", "wait 0.1", "show Camera", "show ScrollCamera", "wait 1", "show ScrollCamera", "wait 3");
 		var s = Shows(o);
 		Assert.Contains("sound stage01_intro stops", o);
+		Assert.DoesNotContain("stage01_loop plays", o);
 		Assert.Contains("sound player_dead plays once", o);
 		Assert.Contains("wiggle on, DragMove off", s[0]);
 		Assert.Equal(Position(s[1])[2], Position(s[2])[2]);
