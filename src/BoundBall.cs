@@ -98,8 +98,9 @@ public class BoundBall : MonoBehaviour
         velocity.y = jumpSpeed;
 
         dir.x = LeftSpeed;
-        // Overwrites the line above; horizontal speed comes from MoveSkin and forwardSpeed.
-        dir = Vector3.right * forwardSpeed * MoveSkin;
+        // Overwrites the line above; horizontal speed comes from MoveSkin and the stored forward
+        // speed, as forwardSpeed is still zero from the wait.
+        dir = Vector3.right * LeftSpeed * MoveSkin;
         forwardSpeed = LeftSpeed;
         backwardSpeed = RightSpeed;
       }

@@ -14,6 +14,8 @@ public class Neo_NguiAlpha1 : MonoBehaviour {
 		time_update2 = 0;
 		time_update = 0;
 		alp = flom;
+		// On a later enable the widget shows the start alpha at once; the first enable leaves it to Start.
+		if(w != null){c.a = alp; w.color = c;}
 	}
 	void Start (){
 		w = GetComponent<UIWidget>();

@@ -100,7 +100,7 @@ public class Boss5 : MonoBehaviour {
 					
 						velocity.y = jumpSpeed;
 						movement.x = LeftSpeed;
-					movement = Vector3.right * forwardSpeed * MoveSkin;
+					movement = Vector3.right * LeftSpeed * MoveSkin;
 					forwardSpeed = LeftSpeed;
 					backwardSpeed = RightSpeed;
 					animator.SetBool("jump", true);
