@@ -4,7 +4,7 @@ using UnityEngine;
 [Serializable]
 public class AddAndDestroy : MonoBehaviour
 {
-	public virtual void Start() //function
+	public virtual void Start()
 	{
 		print(Obj);
 		// Spawns one copy of Obj at this object's position and rotation when this component
@@ -12,12 +12,12 @@ public class AddAndDestroy : MonoBehaviour
 		UnityEngine.Object.Instantiate(Obj, transform.position, transform.rotation);
 	}
 
-	public virtual void Update() //function
+	public virtual void Update()
 	{
 		time_update = (time_update + Time.deltaTime);
 	}
 
-	public virtual void Main() //function
+	public virtual void Main()
 	{
 	}
 

@@ -7,7 +7,7 @@ public class BigEnemy1 : MonoBehaviour
 	/// <summary>
 	/// This class has no behaviour of its own.
 	/// </summary>
-	public virtual void Main() //function
+	public virtual void Main()
 	{
 	}
 }

@@ -4,7 +4,7 @@ using UnityEngine;
 [Serializable]
 public class Bullet1 : MonoBehaviour
 {
-	public virtual void Update() //function
+	public virtual void Update()
 	{
 		time_update = (time_update + Time.deltaTime);
 		// Moves in fixed 0.02 s steps of 0.2 units each, about 10 units per second whatever the
@@ -25,7 +25,7 @@ public class Bullet1 : MonoBehaviour
 		}
 	}
 
-	public virtual void OnTriggerEnter(Collider other) //function
+	public virtual void OnTriggerEnter(Collider other)
 	{
 		string tag = other.tag;
 		// The bullet is destroyed when it reaches the top boundary or hits an enemy.
@@ -39,7 +39,7 @@ public class Bullet1 : MonoBehaviour
 		}
 	}
 
-	public virtual void Main() //function
+	public virtual void Main()
 	{
 	}
 

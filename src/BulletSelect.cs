@@ -4,7 +4,7 @@ using UnityEngine;
 [Serializable]
 public class BulletSelect : MonoBehaviour
 {
-	public virtual void Start() //function
+	public virtual void Start()
 	{
 		// Index 0 is never filled, so a saved level of 0 gives a null bullet. Levels run from 1 to
 		// 27.
@@ -52,7 +52,7 @@ public class BulletSelect : MonoBehaviour
 		UnityEngine.Object.Destroy(gameObject);
 	}
 
-	public virtual void Main() //function
+	public virtual void Main()
 	{
 	}
 

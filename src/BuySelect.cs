@@ -4,14 +4,14 @@ using UnityEngine;
 [Serializable]
 public class BuySelect : MonoBehaviour
 {
-	public virtual void OnClick() //function
+	public virtual void OnClick()
 	{
 		// Sends this object's name as the item id, so the shop objects must be named after their
 		// items.
 		menu_ngui.Stobj.SendMessage("BuyCheckKan", ((UnityEngine.Object)transform).name, SendMessageOptions.DontRequireReceiver);
 	}
 
-	public virtual void Main() //function
+	public virtual void Main()
 	{
 	}
 }

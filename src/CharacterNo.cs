@@ -4,7 +4,7 @@ using UnityEngine;
 [Serializable]
 public class CharacterNo : MonoBehaviour
 {
-	public virtual void Start() //function
+	public virtual void Start()
 	{
 		// A missing key reads as 0, so the default is character 0.
 		int characterNo = PlayerPrefs.GetInt("CharacterNo");
@@ -27,7 +27,7 @@ public class CharacterNo : MonoBehaviour
 		}
 	}
 
-	public virtual void Main() //function
+	public virtual void Main()
 	{
 	}
 

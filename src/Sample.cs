@@ -4,7 +4,7 @@ using UnityEngine;
 [Serializable]
 public class Sample : MonoBehaviour
 {
-	public virtual void OnGUI() //function
+	public virtual void OnGUI()
 	{
 		int i = 0;
 		int hideRow = default(int);
@@ -33,7 +33,7 @@ public class Sample : MonoBehaviour
 		}
 	}
 
-	public virtual void Main() //function
+	public virtual void Main()
 	{
 	}
 }
