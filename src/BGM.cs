@@ -118,6 +118,6 @@ public class BGM : MonoBehaviour
     public virtual void Main()
     {
         // main is only assigned here, and Start, Update and the stop/pause calls all read it.
-        this.main = (AudioSource) ((AudioSource) base.GetComponent(typeof(AudioSource)));
+        this.main = (AudioSource) base.GetComponent(typeof(AudioSource));
     }
 }

@@ -68,7 +68,7 @@ public class Boss1 : MonoBehaviour
             this.time_update -= 0.02f;
 
             // Other r_boo values keep the previous goal.
-            switch (System.Convert.ToInt32(this.r_boo))
+            switch (this.r_boo)
             {
                 case 1:
                     this._ping_goal = this._pingleft;
@@ -107,7 +107,7 @@ public class Boss1 : MonoBehaviour
                     this.MoveSkin -= this.M_skin;
             }
 
-            switch (System.Convert.ToBoolean(this.move_stop))
+            switch (this.move_stop)
             {
                 // While move_stop is set, MoveSkin decays toward 0 by M_skin per step and snaps to
                 // 0 once inside 0.1.
@@ -183,7 +183,7 @@ public class Boss1 : MonoBehaviour
 
             // Turns 9 degrees per step, so 20 steps make 180 degrees, about 0.4 s. Left and right
             // turns rotate in opposite directions.
-            switch (System.Convert.ToInt32(this.r_boo))
+            switch (this.r_boo)
             {
                 case 1:
                     if (this.r_int < 180)

@@ -8,7 +8,7 @@ public class BuySelect : MonoBehaviour
 	{
 		// Sends this object's name as the item id, so the shop objects must be named after their
 		// items.
-		menu_ngui.Stobj.SendMessage("BuyCheckKan", ((UnityEngine.Object)transform).name, SendMessageOptions.DontRequireReceiver);
+		menu_ngui.Stobj.SendMessage("BuyCheckKan", transform.name, SendMessageOptions.DontRequireReceiver);
 	}
 
 	public virtual void Main()

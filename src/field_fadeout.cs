@@ -29,7 +29,7 @@ public class field_fadeout : MonoBehaviour
         this.speed = 0;
         base.enabled = false;
 
-        this.sprite = ((UISprite) base.GetComponent<UISprite>());
+        this.sprite = base.GetComponent<UISprite>();
 
         yield return new WaitForSeconds(this.delay);
 
