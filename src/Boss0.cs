@@ -53,8 +53,6 @@ public class Boss0 : MonoBehaviour
             vector.z = this.defaultZ;
             base.transform.position = vector;
 
-            move = Vector3.zero;
-
             // The step uses this step's velocity before gravity is applied to it.
             move.y += this.velocity.y;
 

@@ -60,8 +60,6 @@ public class Boss1 : MonoBehaviour
 
     public virtual void Update()
     {
-        bool kk = true;
-
         this.time_update += Time.deltaTime;
         if (!(this.time_update < 0.02f))
         {
@@ -83,8 +81,6 @@ public class Boss1 : MonoBehaviour
             Vector3 vector = base.transform.position;
             vector.z = this.defaultZ;
             base.transform.position = vector;
-
-            playing = Vector3.zero;
 
             // Only the sign of x is used below.
             this.play_posi = Vector3.Normalize((this._ping_goal - base.transform.position));
@@ -144,9 +140,8 @@ public class Boss1 : MonoBehaviour
             {
                 if (!(base.transform.position.y > 4))
                 {
-                    float vec = base.transform.position.y + 0.02f;
                     vector = base.transform.position;
-                    vector.y = vec;
+                    vector.y += 0.02f;
                     base.transform.position = vector;
                 }
             }

@@ -97,9 +97,8 @@ public class BoundBall : MonoBehaviour
         velocity = character.velocity;
         velocity.y = jumpSpeed;
 
-        dir.x = LeftSpeed;
-        // Overwrites the line above; horizontal speed comes from MoveSkin and the stored forward
-        // speed, as forwardSpeed is still zero from the wait.
+        // Horizontal speed comes from MoveSkin and the stored forward speed, as forwardSpeed is
+        // still zero from the wait.
         dir = Vector3.right * LeftSpeed * MoveSkin;
         forwardSpeed = LeftSpeed;
         backwardSpeed = RightSpeed;

@@ -13,15 +13,10 @@ public class Bullet1 : MonoBehaviour
 		{
 			// Subtracts the step rather than resetting, so leftover time carries over into the
 			// next frame.
-			time_update = (time_update + (-0.02f));
-			float newY = (transform.position.y + 0.2f);
+			time_update -= 0.02f;
 			Vector3 pos = transform.position;
-			float posY = 0;
-			posY = newY;
-			pos.y = posY;
-			Vector3 newPos = default(Vector3);
-			newPos = pos;
-			transform.position = newPos;
+			pos.y += 0.2f;
+			transform.position = pos;
 		}
 	}
 

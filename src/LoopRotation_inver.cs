@@ -27,11 +27,8 @@ public class LoopRotation_inver : MonoBehaviour {
 					enabled = false;
 					collider.enabled = true;
 					
-					int temp;
-					Vector3 pos;
-					pos = transform.eulerAngles;
-					temp = 0;
-					pos.z = temp;
+					Vector3 pos = transform.eulerAngles;
+					pos.z = 0;
 					transform.eulerAngles = pos;
 					
 					StartCoroutine(wait());

@@ -227,9 +227,6 @@ public class TimeManager : MonoBehaviour {
 	/// the first call per round counts.
 	/// </summary>
 	public IEnumerator TimeManagerKan (int i){
-		// hikiwake stays true, so AttackOn == hikiwake reads as AttackOn being true.
-		bool hikiwake = true;
-		
 		if(!OneAction){
 			
 			OneAction = true;
@@ -276,7 +273,7 @@ public class TimeManager : MonoBehaviour {
 			}
 			
 			//---じゃんけん判定---
-			if(i == 1 && AttackOn == hikiwake){
+			if(i == 1 && AttackOn){
 					St.St_ScoreInt += 1;
 					kakuritu = 0;
 				if(St.Languag){
@@ -296,7 +293,7 @@ public class TimeManager : MonoBehaviour {
 				St.Stobj.SendMessage("ScoreKan",St.St_ScoreInt,SendMessageOptions.DontRequireReceiver);
 
 				StartCoroutine(GameStartSetKan());
-			}else if(i == 2 && AttackOn == hikiwake){
+			}else if(i == 2 && AttackOn){
 				if(St.Languag){
 					St.Ltext = "スキあり!";
 				}else{

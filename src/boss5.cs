@@ -99,7 +99,6 @@ public class Boss5 : MonoBehaviour {
 					velocity = character.velocity;
 					
 						velocity.y = jumpSpeed;
-						movement.x = LeftSpeed;
 					movement = Vector3.right * LeftSpeed * MoveSkin;
 					forwardSpeed = LeftSpeed;
 					backwardSpeed = RightSpeed;
