@@ -20,12 +20,12 @@ private float MoveSkin;
 private Vector3 posi;
 void Start(){
 	_M_skin = M_skin;
-	int aa = Random.Range(0,3);
-	if(aa == 0){
+	int patternNo = Random.Range(0,3);
+	if(patternNo == 0){
 		pattern = (GameObject)Instantiate(pattern1,transform.position,transform.rotation);
-		}else if(aa == 1){
+		}else if(patternNo == 1){
 			pattern = (GameObject)Instantiate(pattern2,transform.position,transform.rotation);
-			}else if(aa == 2){
+			}else if(patternNo == 2){
 				pattern = (GameObject)Instantiate(pattern3,transform.position,transform.rotation);
 				}
 }
@@ -40,12 +40,12 @@ void Update(){
 	if(Vector3.Distance(goal_pozi.transform.position , transform.position) < 1.5f){
 		transform.position = start_pozi.transform.position;
 		Destroy(pattern);
-		int aa = Random.Range(0,3);
-		if(aa == 0){
+		int patternNo = Random.Range(0,3);
+		if(patternNo == 0){
 			pattern = (GameObject)Instantiate(pattern1,transform.position,transform.rotation);
-		}else if(aa == 1){
+		}else if(patternNo == 1){
 			pattern = (GameObject)Instantiate(pattern2,transform.position,transform.rotation);
-		}else if(aa == 2){
+		}else if(patternNo == 2){
 			pattern = (GameObject)Instantiate(pattern3,transform.position,transform.rotation);
 		}
 		// Speed is per step, so at 50 steps a second 0.05 means 2.5 units a second.

@@ -9,9 +9,8 @@ public class Player_OnTrigger : MonoBehaviour
 
   public virtual void OnTriggerEnter(Collider other)
   {
-    // Checks the tag, not the name, despite the variable name.
-    string name = other.gameObject.tag;
-    if (name == "Player")
+    string tag = other.gameObject.tag;
+    if (tag == "Player")
       sendOBJ.SendMessage("HitOnTrigger", SendMessageOptions.RequireReceiver);
   }
 

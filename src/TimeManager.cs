@@ -48,11 +48,11 @@ public class TimeManager : MonoBehaviour {
 	/// GameStartSetKan clears it.
 	/// </summary>
 	private bool OneAction = false;
-	private bool firlsNG = false;
+	private bool firstRoundDone = false;
 	
-	float jan_yeild;
-	float ken_yeild;
-	float pon_yeild;
+	float jan_yield;
+	float ken_yield;
+	float pon_yield;
 	
 	float ActionTime;
 	float StartTime;
@@ -80,9 +80,9 @@ public class TimeManager : MonoBehaviour {
 		
 		// The first round uses row 0 of the tables that Main fills, the same rhythm a score below
 		// 1 gets.
-		jan_yeild = janArr[0];
-		ken_yeild = kenArr[0];
-		pon_yeild = ponArr[0];
+		jan_yield = janArr[0];
+		ken_yield = kenArr[0];
+		pon_yield = ponArr[0];
 		ActionTime = 1.5f;
 		StartTime = 1f;
 		
@@ -107,11 +107,11 @@ public class TimeManager : MonoBehaviour {
 		
 		
 		// The first round skips TextAni3Kan; Start has already sent TextAni4Kan.
-		if(firlsNG){
+		if(firstRoundDone){
 			txtAnimeP.SendMessage("TextAni3Kan",SendMessageOptions.DontRequireReceiver);
 			txtAnimeE.SendMessage("TextAni3Kan",SendMessageOptions.DontRequireReceiver);
 		}else{
-			firlsNG = true;
+			firstRoundDone = true;
 		}
 
 		// Integer Random.Range excludes the max. kakuritu 0 draws VictoryArr[0..5], attack 3 of 6;
@@ -161,17 +161,17 @@ public class TimeManager : MonoBehaviour {
 				break;
 		}
 		
-		yield return new WaitForSeconds(jan_yeild);
+		yield return new WaitForSeconds(jan_yield);
 		
 		St.Stobj.SendMessage("jankenponKan", SendMessageOptions.DontRequireReceiver);
 		jan.SetActiveRecursively(true);
 
-		yield return new WaitForSeconds(ken_yeild);
+		yield return new WaitForSeconds(ken_yield);
 		
 		St.Stobj.SendMessage("jankenponKan", SendMessageOptions.DontRequireReceiver);
 		ken.SetActiveRecursively(true);
 
-		yield return new WaitForSeconds(pon_yeild);
+		yield return new WaitForSeconds(pon_yield);
 		
 		St.Stobj.SendMessage("jankenponKan", SendMessageOptions.DontRequireReceiver);
 		pon.SetActiveRecursively(true);
@@ -237,37 +237,37 @@ public class TimeManager : MonoBehaviour {
 			// 3 picks rows 0-2 and allows 1.6 s; from 12 up any row, 0.8 s to react and a 0.5 s
 			// lead-in.
 			if(St.St_ScoreInt < 1){
-				jan_yeild = janArr[0];
-				ken_yeild = kenArr[0];
-				pon_yeild = ponArr[0];
+				jan_yield = janArr[0];
+				ken_yield = kenArr[0];
+				pon_yield = ponArr[0];
 				ActionTime = 2f;
 				StartTime = 1f;
 			}else if(St.St_ScoreInt < 4){
 				rand = Random.Range(0,3);
-				jan_yeild = janArr[rand];
-				ken_yeild = kenArr[rand];
-				pon_yeild = ponArr[rand];
+				jan_yield = janArr[rand];
+				ken_yield = kenArr[rand];
+				pon_yield = ponArr[rand];
 				ActionTime = 1.6f;
 				StartTime = 1f;
 			}else if(St.St_ScoreInt < 8){
 				rand = Random.Range(0,6);
-				jan_yeild = janArr[rand];
-				ken_yeild = kenArr[rand];
-				pon_yeild = ponArr[rand];
+				jan_yield = janArr[rand];
+				ken_yield = kenArr[rand];
+				pon_yield = ponArr[rand];
 				ActionTime = 1.2f;
 				StartTime = 1f;
 			}else if(St.St_ScoreInt < 12){
 				rand = Random.Range(0,6);
-				jan_yeild = janArr[rand];
-				ken_yeild = kenArr[rand];
-				pon_yeild = ponArr[rand];
+				jan_yield = janArr[rand];
+				ken_yield = kenArr[rand];
+				pon_yield = ponArr[rand];
 				ActionTime = 1f;
 				StartTime = 0.8f;
 			}else{
 				rand = Random.Range(0,6);
-				jan_yeild = janArr[rand];
-				ken_yeild = kenArr[rand];
-				pon_yeild = ponArr[rand];
+				jan_yield = janArr[rand];
+				ken_yield = kenArr[rand];
+				pon_yield = ponArr[rand];
 				ActionTime = 0.8f;
 				StartTime = 0.5f;
 			}
