@@ -1,9 +1,6 @@
 using UnityEngine;
 using System.Collections;
 
-/// <summary>
-/// Time manager.
-/// </summary>
 [System.Serializable]
 public class TimeManager : MonoBehaviour {
 	public UISprite jankenP;

@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// Title logo.
-/// </summary>
 [System.Serializable]
 public class TitleLogo : MonoBehaviour {
 	

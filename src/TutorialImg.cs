@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// Tutorial image.
-/// </summary>
 [System.Serializable]
 public class TutorialImg : MonoBehaviour {
 	

@@ -1,9 +1,6 @@
 using UnityEngine;
 using System;
 
-/// <summary>
-/// Twtter score.
-/// </summary>
 [System.Serializable]
 public class TwtterScore : MonoBehaviour {
 	public void OnClick() {

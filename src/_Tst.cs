@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// _ tst.
-/// </summary>
 [System.Serializable]
 public class _Tst : MonoBehaviour {
 	public GameObject destroyObj;
