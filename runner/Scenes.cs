@@ -1,4 +1,4 @@
-// The four scenes (shared/SCENES.md), built in code the way the engine would load them: objects by
+// The four scenes, built in code the way the engine would load them: objects by
 // name, their components, and the fields that point at other objects. Sounds, meshes, textures and
 // materials are blank placeholders with a name (a sound lasts 1 s unless said). Positions are local
 // to the parent. A boss body's tenmetu blinks the body's Renderer.
